@@ -224,9 +224,8 @@ namespace CDCS_API
         // 7.9.9－2 cad判断用户是否有角色
         public static string getProjectUserList(string projectId, string projectPacketId, string specialtyCode, string token)
         {
-            // The values are concatenated into the query without URL encoding, so an id that
-            // contains '&', '=' or a space changes the query.
-            string inputParam = "?projectId=" + projectId + "&projectPacketId=" + projectPacketId + "&specialtyCode=" + specialtyCode;
+            // The values are URL-encoded into the query.
+            string inputParam = "?projectId=" + System.Web.HttpUtility.UrlEncode(projectId, Encoding.UTF8) + "&projectPacketId=" + System.Web.HttpUtility.UrlEncode(projectPacketId, Encoding.UTF8) + "&specialtyCode=" + System.Web.HttpUtility.UrlEncode(specialtyCode, Encoding.UTF8);
             // 请求URL
             BaseHttpRequest req = new BaseHttpRequest(CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonUtil.ToRealURL(CommonConstant.API_REQ_NAME_PROJECT_GET_PROJECT_USER_LIST) + inputParam);
             // 请求头Token

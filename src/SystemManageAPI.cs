@@ -1,6 +1,8 @@
 using CDCS_Static;
 using CDCS_Util;
 using System;
+using System.Text;
+using System.Web;
 
 namespace CDCS_API
 {
@@ -48,12 +50,11 @@ namespace CDCS_API
         {
             if (sealName == null || sealName == string.Empty || token == null || token == string.Empty)
                 return null;
-            // sealName and specialtyCode go into the query string as given, with no escaping here,
-            // so a name containing '&', '=' or '#' changes the query; with the default
+            // sealName and specialtyCode are URL-encoded into the query string; with the default
             // specialtyCode the request still carries an empty specialtyCode parameter.
             String requrl = CommonUtil.ToRealURL(CommonConstant.API_URL_SYSTEM_MANAGE) +
                 CommonUtil.ToRealURL(CommonConstant.API_REQ_NAME_SYSTEM_GET_SEALIMAGE_BYNAME) +
-                "?name=" + sealName+ "&specialtyCode="+ specialtyCode;
+                "?name=" + HttpUtility.UrlEncode(sealName, Encoding.UTF8) + "&specialtyCode=" + HttpUtility.UrlEncode(specialtyCode, Encoding.UTF8);
             BaseHttpRequest client = new BaseHttpRequest(requrl);
             client.Token = token;
             client.TokenNeccessary = true;
