@@ -128,8 +128,10 @@ namespace CDCS_API
                                 ApplicationVariable.tokenInfo = tokenVal;
                                 this.token = ApplicationVariable.tokenInfo.access_token;
 
-                                // The retry runs with the refresh flag still set, so a second
-                                // error status is thrown rather than retried.
+                                // The error response is dropped, so it is closed here. The retry
+                                // runs with the refresh flag still set, so a second error status
+                                // is thrown rather than retried.
+                                e.Response.Close();
                                 return this.reqPost(inputdata);
                             }
                             else
@@ -229,6 +231,7 @@ namespace CDCS_API
                                 ApplicationVariable.tokenInfo = tokenVal;
                                 this.token = ApplicationVariable.tokenInfo.access_token;
 
+                                e.Response.Close();
                                 return this.reqGet(parmValue);
                             }
                             else
@@ -322,6 +325,7 @@ namespace CDCS_API
                                 ApplicationVariable.tokenInfo = tokenVal;
                                 this.token = ApplicationVariable.tokenInfo.access_token;
 
+                                e.Response.Close();
                                 return this.reqPut(inputdata);
                             }
                             else
