@@ -131,14 +131,13 @@ namespace CDCS_API
         }
 
         /// <summary>
-        /// The frame name is appended to the URL without encoding, so names containing '/', '?',
-        /// '#' or spaces change the path. The PUT is sent with an empty body.
+        /// The frame name is escaped as one path segment. The PUT is sent with an empty body.
         /// </summary>
         public static string removeDrawFrame(string drawFrameName, string token)
         {
             // This URL passes both parts through ToRealURL, unlike the URLs above that add the
             // request name as-is.
-            string url = CommonUtil.ToRealURL(CommonConstant.API_URL_COOPERATION_SYSTEM) + CommonUtil.ToRealURL(CommonConstant.API_REQ_NAME_REMOVEDRAWFRAME) + drawFrameName;
+            string url = CommonUtil.ToRealURL(CommonConstant.API_URL_COOPERATION_SYSTEM) + CommonUtil.ToRealURL(CommonConstant.API_REQ_NAME_REMOVEDRAWFRAME) + Uri.EscapeDataString(drawFrameName);
             string responseString = "";
 
             BaseHttpRequest request = new BaseHttpRequest(url);
