@@ -225,7 +225,11 @@ namespace CDCS_API
         public static string getProjectUserList(string projectId, string projectPacketId, string specialtyCode, string token)
         {
             // The values are URL-encoded into the query.
-            string inputParam = "?projectId=" + System.Web.HttpUtility.UrlEncode(projectId, Encoding.UTF8) + "&projectPacketId=" + System.Web.HttpUtility.UrlEncode(projectPacketId, Encoding.UTF8) + "&specialtyCode=" + System.Web.HttpUtility.UrlEncode(specialtyCode, Encoding.UTF8);
+            Dictionary<string, string> formData = new Dictionary<string, string>();
+            formData.Add("projectId", projectId);
+            formData.Add("projectPacketId", projectPacketId);
+            formData.Add("specialtyCode", specialtyCode);
+            string inputParam = "?" + CommonUtil.GetParmValue(formData);
             // 请求URL
             BaseHttpRequest req = new BaseHttpRequest(CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonUtil.ToRealURL(CommonConstant.API_REQ_NAME_PROJECT_GET_PROJECT_USER_LIST) + inputParam);
             // 请求头Token

@@ -1,8 +1,7 @@
 using CDCS_Static;
 using CDCS_Util;
 using System;
-using System.Text;
-using System.Web;
+using System.Collections.Generic;
 
 namespace CDCS_API
 {
@@ -52,9 +51,12 @@ namespace CDCS_API
                 return null;
             // sealName and specialtyCode are URL-encoded into the query string; with the default
             // specialtyCode the request still carries an empty specialtyCode parameter.
+            Dictionary<string, string> formData = new Dictionary<string, string>();
+            formData.Add("name", sealName);
+            formData.Add("specialtyCode", specialtyCode);
             String requrl = CommonUtil.ToRealURL(CommonConstant.API_URL_SYSTEM_MANAGE) +
                 CommonUtil.ToRealURL(CommonConstant.API_REQ_NAME_SYSTEM_GET_SEALIMAGE_BYNAME) +
-                "?name=" + HttpUtility.UrlEncode(sealName, Encoding.UTF8) + "&specialtyCode=" + HttpUtility.UrlEncode(specialtyCode, Encoding.UTF8);
+                "?" + CommonUtil.GetParmValue(formData);
             BaseHttpRequest client = new BaseHttpRequest(requrl);
             client.Token = token;
             client.TokenNeccessary = true;
