@@ -2,7 +2,6 @@ using CDCD_JasonSerielData;
 using CDCS_Static;
 using Newtonsoft.Json;
 using System;
-using System.Collections;
 using System.IO;
 using System.Net;
 
@@ -113,7 +112,6 @@ namespace CDCS_API
                         // there propagates out of this catch.
                         string loginResultJson = OAuthAPI.login(ApplicationVariable.userInfo.OBJ.userLoginName, ApplicationVariable.userInfo.OBJ.userLoginPassword);
                         LoginVerifyRequestData loginResultData = JsonConvert.DeserializeObject<LoginVerifyRequestData>(loginResultJson);
-                        Hashtable logInReqReturn = new Hashtable();
                         if (loginResultData.code.Equals(CommonConstant.REQ_STATUS_CODE_OK))
                         {
                             // A loginflag of 0 counts as a successful login; any other value, or a
@@ -221,7 +219,6 @@ namespace CDCS_API
 
                         string loginResultJson = OAuthAPI.login(ApplicationVariable.userInfo.OBJ.userLoginName, ApplicationVariable.userInfo.OBJ.userLoginPassword);
                         LoginVerifyRequestData loginResultData = JsonConvert.DeserializeObject<LoginVerifyRequestData>(loginResultJson);
-                        Hashtable logInReqReturn = new Hashtable();
                         if (loginResultData.code.Equals(CommonConstant.REQ_STATUS_CODE_OK))
                         {
                             if (loginResultData.data.loginflag == 0)
@@ -315,7 +312,6 @@ namespace CDCS_API
 
                         string loginResultJson = OAuthAPI.login(ApplicationVariable.userInfo.OBJ.userLoginName, ApplicationVariable.userInfo.OBJ.userLoginPassword);
                         LoginVerifyRequestData loginResultData = JsonConvert.DeserializeObject<LoginVerifyRequestData>(loginResultJson);
-                        Hashtable logInReqReturn = new Hashtable();
                         if (loginResultData.code.Equals(CommonConstant.REQ_STATUS_CODE_OK))
                         {
                             if (loginResultData.data.loginflag == 0)
