@@ -19,14 +19,6 @@ namespace CDCS_API
             return JsonConvert.SerializeObject(paramDic);
         }
 
-        private static string saveInputParamRefresh(string refreshtoken)
-        {
-            SortedDictionary<string, string> paramDic = new SortedDictionary<string, string>();
-            paramDic.Add("refreshToken", refreshtoken);
-
-            return JsonConvert.SerializeObject(paramDic);
-        }
-
         /// <summary>
         /// No token header is sent for the login request. A failed login can itself trigger one
         /// more login attempt through reqPost's retry path.
@@ -46,17 +38,13 @@ namespace CDCS_API
         {
             string url = CommonUtil.ToRealURL(CommonConstant.API_URL_OAUTH_LOGIN) + CommonConstant.API_REQ_NAME_OAUTH_REFRESH;
 
-            // The JSON built here is overwritten on the next line, so the raw refresh token string
-            // is what gets posted as the body.
-            string parmData = saveInputParamRefresh(refreshtoken);
-            parmData = refreshtoken;
-
             BaseHttpRequest request = new BaseHttpRequest(url);
 
             request.Token = token;
             request.TokenNeccessary = true;
 
-            return request.reqPost(parmData);
+            // The raw refresh token string is what gets posted as the body.
+            return request.reqPost(refreshtoken);
         }
 
         /// <summary>
@@ -68,14 +56,11 @@ namespace CDCS_API
         {
             string url = CommonUtil.ToRealURL(CommonConstant.API_URL_OAUTH_LOGIN) + CommonConstant.API_REQ_NAME_OAUTH_REFRESH;
 
-            string parmData = saveInputParamRefresh(refreshtoken);
-            parmData = refreshtoken;
-
             BaseHttpRequest request = new BaseHttpRequest(url);
 
             
 
-            return request.reqPost(parmData);
+            return request.reqPost(refreshtoken);
         }
     }
 }
