@@ -254,7 +254,7 @@ namespace CDCS_API
         public static string CreateBaseLine(string projectId, string projectPacketId, string specialtyCode, string baseLineName, string createUserId, string createUserName, string token)
         {
             //创建URL
-            string reqUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonUtil.ToRealURL(CommonConstant.API_REQ_NAME_PROJECT_CREATEBASELINE); ;
+            string reqUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonUtil.ToRealURL(CommonConstant.API_REQ_NAME_PROJECT_CREATEBASELINE);
 
             // 输入参数
             SortedDictionary<string, Object> inputParam = new SortedDictionary<string, Object>();
@@ -283,7 +283,7 @@ namespace CDCS_API
         public static string GetLatestBaseLine(string projectId, string projectPacketId, string specialtyCode, string token)
         {
             //创建URL
-            string reqUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonUtil.ToRealURL(CommonConstant.API_REQ_NAME_PROJECT_GETLATESTBASELINE); ;
+            string reqUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonUtil.ToRealURL(CommonConstant.API_REQ_NAME_PROJECT_GETLATESTBASELINE);
 
             // 输入参数
             SortedDictionary<string, Object> inputParam = new SortedDictionary<string, Object>();
