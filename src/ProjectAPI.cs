@@ -376,14 +376,14 @@ namespace CDCS_API
         public static string GetSubitemFileDrawCodeOfDesignArea(string projectId, string subitemId, string specialtyCode, string token)
         {
             // 请求URL
-            string getFileListUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonConstant.API_REQ_NAME_PROJECT_DRAWCODEOFDESIGNAREA + "/" + projectId + "/" + subitemId + "/" + specialtyCode;
+            string getDrawCodeUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonConstant.API_REQ_NAME_PROJECT_DRAWCODEOFDESIGNAREA + "/" + projectId + "/" + subitemId + "/" + specialtyCode;
             // 请求头get方式提交
-            BaseHttpRequest req = new BaseHttpRequest(getFileListUrl);
+            BaseHttpRequest req = new BaseHttpRequest(getDrawCodeUrl);
             req.Token = token;
             req.TokenNeccessary = true;
-            string fileListResult = req.reqGet("");
+            string drawCodeResult = req.reqGet("");
 
-            return fileListResult;
+            return drawCodeResult;
         }
 
         //7.9.15 图纸重命名
@@ -870,11 +870,11 @@ namespace CDCS_API
         public static string GetFileIDByFileName(string projectId, string packageId, List<string> fileNames, string token)
         {
             // 请求URL
-            string getDwgListUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonConstant.API_REQ_NAME_PROJECT_GETDWGFILEID;
+            string getDwgFileIdUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonConstant.API_REQ_NAME_PROJECT_GETDWGFILEID;
 
             string data = saveInputParamGetFileID(projectId, packageId, fileNames);
 
-            BaseHttpRequest req = new BaseHttpRequest(getDwgListUrl);
+            BaseHttpRequest req = new BaseHttpRequest(getDwgFileIdUrl);
             req.Token = token;
             req.TokenNeccessary = true;
             string res = req.reqPost(data);
@@ -952,8 +952,8 @@ namespace CDCS_API
         public static string getQMPDFInfo(string projectId, string dwgFileId, string dwgFileDetailId,string pdfType, string token)
         {
             // 请求URL
-            string getBasePdfUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonConstant.API_REQ_NAME_PROJECT_TYPE_PDF + "/" + projectId + "/" + dwgFileId + "/" + dwgFileDetailId + "/"+pdfType;
-            BaseHttpRequest req = new BaseHttpRequest(getBasePdfUrl);
+            string getTypePdfUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonConstant.API_REQ_NAME_PROJECT_TYPE_PDF + "/" + projectId + "/" + dwgFileId + "/" + dwgFileDetailId + "/"+pdfType;
+            BaseHttpRequest req = new BaseHttpRequest(getTypePdfUrl);
             req.Token = token;    // 请求头内添加token
             req.TokenNeccessary = true;
             string res = req.reqGet("");
@@ -1106,13 +1106,13 @@ namespace CDCS_API
             string projectSubitemId, Dictionary<string, List<DrawCodeInfoReuse>> drawCodeList, string token)
         {
             // 请求URL
-            string getDwgFileInfo = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonConstant.API_REQ_NAME_PROJECT_CHECK_DRAWCODE_REUSE;
+            string checkDrawCodeReuseUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonConstant.API_REQ_NAME_PROJECT_CHECK_DRAWCODE_REUSE;
             string data = SaveInputParamChechDrawCodeReuse(
                 ProjectId, projectPacketId, projectSubitemId, drawCodeList
             );
 
             // 请求头
-            BaseHttpRequest req = new BaseHttpRequest(getDwgFileInfo);
+            BaseHttpRequest req = new BaseHttpRequest(checkDrawCodeReuseUrl);
             req.Token = token;
             req.TokenNeccessary = true;
             string res = req.reqPost(data);
@@ -1145,12 +1145,12 @@ namespace CDCS_API
 	    */
         public static string GetSubitemSpecialtyDynamicRoleExist(SubitemSpecialtyDynamicRoleExistRequestData param, string token)
         {
-            string getDwgFileInfo = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonConstant.API_REQ_NAME_PROJECT_DYNAMIC_ROLE_EXIST;
+            string dynamicRoleExistUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonConstant.API_REQ_NAME_PROJECT_DYNAMIC_ROLE_EXIST;
             // The body is the serialized request object as it is, with no extra keys added.
             string data = JsonConvert.SerializeObject(param);
 
             // 请求头
-            BaseHttpRequest req = new BaseHttpRequest(getDwgFileInfo);
+            BaseHttpRequest req = new BaseHttpRequest(dynamicRoleExistUrl);
             req.Token = token;
             req.TokenNeccessary = true;
             string res = req.reqPost(data);
@@ -1306,10 +1306,10 @@ namespace CDCS_API
         {
 
             // 请求URL
-            string getRelateSubitemListUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonUtil.ToRealURL(CommonConstant.API_REQ_NAME_PROJECT_GET_RESPONSIBLE_SUBITEM_LIST)
+            string getResponsibleSubitemListUrl = CommonUtil.ToRealURL(CommonConstant.API_URL_PROJECT) + CommonUtil.ToRealURL(CommonConstant.API_REQ_NAME_PROJECT_GET_RESPONSIBLE_SUBITEM_LIST)
                 + CommonUtil.ToRealURL(projectId.ToString()) + projectPacketId.ToString();
             // 请求头
-            BaseHttpRequest req = new BaseHttpRequest(getRelateSubitemListUrl);
+            BaseHttpRequest req = new BaseHttpRequest(getResponsibleSubitemListUrl);
             req.Token = token;
             req.TokenNeccessary = true;
             string res = req.reqGet("");
